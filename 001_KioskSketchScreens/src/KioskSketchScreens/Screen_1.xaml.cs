@@ -1,0 +1,21 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+
+namespace KioskSketchScreens
+{
+    public partial class Screen_1 : UserControl
+    {
+        #region Constructors
+        /// <summary>
+        /// Builds this screen from its XAML; named elements exist only afterwards.
+        /// </summary>
+        public Screen_1()
+        {
+            // Required to initialize variables
+            InitializeComponent();
+        }
+        #endregion Constructors
+    }
+}
