@@ -1,0 +1,34 @@
+using System;
+using System.Collections.ObjectModel;
+using System.IO;
+using System.Windows;
+
+
+namespace PhotoListSwitch
+{
+	/// <summary>
+	/// Lists the pictures of a folder in the liked and disliked lists of a PhotosModel.
+	/// </summary>
+	public partial class MainWindow : Window
+	{
+		public MainWindow()
+		{
+			InitializeComponent();
+
+			PhotosModel model = new PhotosModel();
+			string[] args = Environment.GetCommandLineArgs();
+			string folder = args.Length > 1 ? args[1] : Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
+			ObservableCollection<PhotoModel> photos = model.Photos;
+			foreach (string pattern in new string[] { "*.jpg", "*.png" })
+			{
+				foreach (string file in Directory.GetFiles(folder, pattern))
+				{
+					photos.Add(new PhotoModel { ImagePath = file });
+				}
+			}
+
+			// The views read the photos field, so Photos is filled before they are first read.
+			DataContext = model;
+		}
+	}
+}
