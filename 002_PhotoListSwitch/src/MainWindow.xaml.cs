@@ -27,7 +27,6 @@ namespace PhotoListSwitch
 				}
 			}
 
-			// The views read the photos field, so Photos is filled before they are first read.
 			DataContext = model;
 		}
 	}

@@ -37,7 +37,7 @@ namespace PhotoListSwitch
 			get {				
 				if(photosILikeSource == null){
 					photosILikeSource = new CollectionViewSource();
-					photosILikeSource.Source = photos;
+					photosILikeSource.Source = Photos;
 					// The two filters are exact complements on IsLiked, so every photo appears in
 					// exactly one of the two views.
 					photosILikeSource.Filter += new FilterEventHandler((o,e) => {
@@ -54,7 +54,7 @@ namespace PhotoListSwitch
 			get {
 				if(photosIHateSource == null){
 					photosIHateSource = new CollectionViewSource();
-					photosIHateSource.Source = photos;
+					photosIHateSource.Source = Photos;
 					photosIHateSource.Filter += new FilterEventHandler((o,e) => {
 						e.Accepted = !((PhotoModel)e.Item).IsLiked;
 					});
@@ -70,7 +70,7 @@ namespace PhotoListSwitch
 			PhotoModel item;
 
 			// Subscribe for the property changed events
-			if (e.Action == NotifyCollectionChangedAction.Add)
+			if (e.NewItems != null)
 			{
 				foreach (object newitem in e.NewItems)
 				{
@@ -79,7 +79,7 @@ namespace PhotoListSwitch
 				}
 			}
 			// Unsubscribe for the property changed events
-			else if (e.Action == NotifyCollectionChangedAction.Remove)
+			if (e.OldItems != null)
 			{
 				// Unhooking removed photos stops their later changes from refreshing views they
 				// are no longer part of.
@@ -97,6 +97,12 @@ namespace PhotoListSwitch
 		/// </summary>
 		void OnItemPropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
+			// A clear reports no old items, so a cleared photo is unhooked at its next change.
+			if (!Photos.Contains((PhotoModel)sender))
+			{
+				((PhotoModel)sender).PropertyChanged -= new PropertyChangedEventHandler(OnItemPropertyChanged);
+				return;
+			}
 			PhotosIHate.Refresh();
 			PhotosILike.Refresh();
 		}
