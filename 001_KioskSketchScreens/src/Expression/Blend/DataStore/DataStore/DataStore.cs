@@ -54,9 +54,9 @@ namespace Expression.Blend.DataStore.DataStore
         {
             foreach (System.WeakReference reference in this.registrar)
             {
-                if (reference.IsAlive)
+                DataStore manager = (DataStore)reference.Target;
+                if (manager != null)
                 {
-                    DataStore manager = (DataStore)reference.Target;
                     manager.FirePropertyChanged(property);
                 }
             }
@@ -182,6 +182,7 @@ namespace Expression.Blend.DataStore.DataStore
                 }
             } catch (System.Exception)
             {
+                DataStoreGlobalStorage.Singleton.Loading = false;
             }
         }
         
