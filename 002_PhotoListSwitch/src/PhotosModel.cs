@@ -83,9 +83,9 @@ namespace PhotoListSwitch
 			{
 				// Unhooking removed photos stops their later changes from refreshing views they
 				// are no longer part of.
-				foreach (object newitem in e.OldItems)
+				foreach (object olditem in e.OldItems)
 				{
-					item = (PhotoModel)newitem;
+					item = (PhotoModel)olditem;
 					item.PropertyChanged -= new PropertyChangedEventHandler(OnItemPropertyChanged);
 				}
 			}
