@@ -54,10 +54,10 @@ namespace Expression.Blend.DataStore.DataStore
         {
             foreach (System.WeakReference reference in this.registrar)
             {
-                DataStore manager = (DataStore)reference.Target;
-                if (manager != null)
+                DataStore dataStore = (DataStore)reference.Target;
+                if (dataStore != null)
                 {
-                    manager.FirePropertyChanged(property);
+                    dataStore.FirePropertyChanged(property);
                 }
             }
         }
