@@ -1,5 +1,4 @@
 using System;
-using System.Collections.ObjectModel;
 using System.IO;
 using System.Windows;
 
@@ -18,12 +17,11 @@ namespace PhotoListSwitch
 			PhotosModel model = new PhotosModel();
 			string[] args = Environment.GetCommandLineArgs();
 			string folder = args.Length > 1 ? args[1] : Environment.GetFolderPath(Environment.SpecialFolder.MyPictures);
-			ObservableCollection<PhotoModel> photos = model.Photos;
 			foreach (string pattern in new string[] { "*.jpg", "*.png" })
 			{
 				foreach (string file in Directory.GetFiles(folder, pattern))
 				{
-					photos.Add(new PhotoModel { ImagePath = file });
+					model.Photos.Add(new PhotoModel { ImagePath = file });
 				}
 			}
 
